@@ -54,8 +54,9 @@ public abstract class ElementosCenario : MonoBehaviour {
             ControladorGordin.Singleton.interacao.fillAmount = desarme;
           } else {
             ControladorMagrin.Singleton.interagindo = true;
-            // The non-Gordin path always fills the water bar, even for wood threats.
-            ControladorMagrin.Singleton.interacaoAgua.fillAmount = desarme;
+            // Fills the bar of the button in use.
+            (Input.GetButton("AguaMagrin") && magrinAgua ? ControladorMagrin.Singleton.interacaoAgua
+                                                          : ControladorMagrin.Singleton.interacaoMadeira).fillAmount = desarme;
           }
           return;
         }

@@ -234,7 +234,7 @@ public class Idioma : MonoBehaviour {
 		artistasPause.text = "ARTISTI";
 		programadoresPause.text = "PROGRAMMATORI";
 		fimJogo.text = "GIOCO FINITO";
-		menuGameOver.text = "MENU PRNCIPALE";
+		menuGameOver.text = "MENU PRINCIPALE";
 		dia.text = "GIORNO:";
 		italiano.SetActive(true);
 		ingles.SetActive(false);

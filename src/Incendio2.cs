@@ -17,7 +17,7 @@ public class Incendio2 : MonoBehaviour {
     queimando = false;
   }
 
-  void fixedUpdate() {
+  void FixedUpdate() {
     if (queimando) {
       ControladorJogo.Singleton.vidaFloresta--;
     }
@@ -26,8 +26,8 @@ public class Incendio2 : MonoBehaviour {
     if (queimando && gatilho == false) {
       gatilho = true;
       marcador = Time.time;
-      Instantiate(prefabParticula, posParticula.transform.position,
-                  posParticula.transform.rotation);
+      particulaInstanciada = Instantiate(prefabParticula, posParticula.transform.position,
+                                         posParticula.transform.rotation);
     }
 
     if (Time.time - marcador >= intervalo && queimando) {
