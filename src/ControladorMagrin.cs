@@ -52,11 +52,11 @@ public class ControladorMagrin : MonoBehaviour {
       }
     }
 
-    // Not holding wood stops the shared clock sound even while the water bar is active.
+    // Not holding wood leaves the shared clock sound alone while water is held.
     if (interacaoMadeira) {
       if (!Input.GetButton("MadeiraMagrin")) {
         interacaoMadeira.gameObject.SetActive(false);
-        if (ControladorAudio.Singleton.RelogioM.isPlaying) {
+        if (ControladorAudio.Singleton.RelogioM.isPlaying && !Input.GetButton("AguaMagrin")) {
           ControladorAudio.Singleton.RelogioM.Stop();
         }
       } else if (interagindo) {
