@@ -27,6 +27,9 @@ static class Programa {
         if (p.Length > 0 && !Executar(p)) Console.WriteLine("comando ou nome desconhecido: " + linha);
       } catch (FormatException) {
         Console.WriteLine("valor inválido: " + linha);
+      } catch (TargetInvocationException e) {
+        // As in Unity, an exception in what a button calls is logged and the game goes on.
+        Console.Error.WriteLine(e.InnerException);
       }
     }
   }
