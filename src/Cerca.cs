@@ -32,8 +32,9 @@ public class Cerca : MonoBehaviour {
 
     if (Input.GetButtonUp("MadeiraMagrin")) {
       ControladorMagrin.Singleton.interagindo = false;
-      // Releasing the button restarts the rebuild.
+      // Releasing the button restarts the rebuild and its bar.
       constructTime = 1;
+      interacao = 0;
     }
 
     if (constructTime <= 0) {

@@ -28,10 +28,11 @@ public class ControladorMagrin : MonoBehaviour {
   private void FixedUpdate() {
     // Each block runs only if its bar is assigned, so Magrin can use one tool without the other.
     if (interacaoAgua) {
-      // Releasing the button hides the bar but keeps the fill, unlike the idle branch below.
+      // Releasing the button hides the bar but keeps the fill, unlike the idle branch below, and
+      // leaves the shared clock sound alone while wood is held.
       if (!Input.GetButton("AguaMagrin")) {
         interacaoAgua.gameObject.SetActive(false);
-        if (ControladorAudio.Singleton.RelogioM.isPlaying) {
+        if (ControladorAudio.Singleton.RelogioM.isPlaying && !Input.GetButton("MadeiraMagrin")) {
           ControladorAudio.Singleton.RelogioM.Stop();
         }
       } else if (interagindo) {

@@ -30,6 +30,14 @@ public abstract class ElementosCenario : MonoBehaviour {
     // Timeout penalizes once; Desativar clears evento so this cannot repeat.
     if (Time.time - marcador >= tempoDesastre && evento) {
       Debug.Log("Objeto Destruido !!");
+      // A hold under way on this threat ends with it, as when it is cleared.
+      if (desarme > 0f) {
+        if (gordin) {
+          ControladorGordin.Singleton.interagindo = false;
+        } else {
+          ControladorMagrin.Singleton.interagindo = false;
+        }
+      }
       Desativar();
       Penalizar();
       return;

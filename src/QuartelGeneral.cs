@@ -38,7 +38,7 @@ public class QuartelGeneral : MonoBehaviour {
 					interacao += 0.01f;
 					ControladorMagrin.Singleton.interacaoAgua.fillAmount = interacao;
 				}
-			} else if (Input.GetButton("AguaMagrin") && !ControladorMagrin.Singleton.agua) {
+			} else if (Input.GetButton("AguaMagrin") && ControladorMagrin.Singleton.agua) {
 				interacao = 0;
 			} else if (Input.GetButton("MadeiraMagrin") && !ControladorMagrin.Singleton.madeira) {
 				if (interacao >= 1) {

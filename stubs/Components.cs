@@ -48,9 +48,11 @@ namespace UnityEngine {
   public class AudioSource : Behaviour {
     bool tocando;
     public bool isPlaying => tocando;
-    public void Play() { tocando = true; }
+    /// <summary>Seconds played since Play, which starts the clip over; the frame loop advances it.</summary>
+    public float time { get; set; }
+    public void Play() { tocando = true; time = 0; }
     public void Pause() { tocando = false; }
-    public void Stop() { tocando = false; }
+    public void Stop() { tocando = false; time = 0; }
   }
 
   public class Animator : Behaviour {

@@ -13,11 +13,16 @@ public class Regras : Jogo {
   public void Ameaca_esquecida_penaliza_uma_vez_e_libera_a_vaga() {
     Comecar();
     Lenhador lenhador = Sortear<Lenhador>();
+    float marcador = Time.time;
     int vaga = Array.FindIndex(ControladorEventos.Singleton.spotStatus, s => s);
-    Esperar(29.8f);
+    Andar("p2", lenhador.transform, 2);
+    Esperar(29.5f - (Time.time - marcador));
+    Input.SetButton("MadeiraMagrin", true);
+    Esperar(0.3f);
     Assert.True(lenhador);
     Esperar(1);
     Assert.False(lenhador);
+    Assert.False(Magrin.interagindo || Magrin.interacaoMadeira.gameObject.activeSelf);
     Assert.False(ControladorEventos.Singleton.spotStatus[vaga]);
     Assert.Equal(1, Linhas("jogador penalizado"));
     Assert.Equal(0, Linhas("jogador recompensado"));

@@ -281,7 +281,13 @@ public class Trabalhos : Jogo {
     Esperar(0.3f);
     Assert.True(cerca.wrecked && cerca.caida.activeSelf && cerca.spawnVacas.activeSelf);
     Assert.False(cerca.levantada.activeSelf);
-    Segurar("MadeiraMagrin", 2.1f);
+    Segurar("MadeiraMagrin", 1);
+    Input.SetButton("MadeiraMagrin", true);
+    Esperar(0.5f);
+    Assert.InRange(ControladorMagrin.Singleton.interacaoMadeira.fillAmount, 0.2f, 0.3f);
+    Esperar(1.6f);
+    Input.SetButton("MadeiraMagrin", false);
+    Engine.Frame();
     Assert.False(cerca.wrecked || cerca.caida.activeSelf || cerca.spawnVacas.activeSelf);
     Assert.False(ControladorMagrin.Singleton.madeira || ControladorMagrin.Singleton.madeiraHUD.activeSelf);
   }
@@ -373,6 +379,11 @@ public class Trabalhos : Jogo {
     Assert.Equal(0, magrin.interacaoAgua.fillAmount);
     Assert.Equal(1, Estado(Magrin));
     Input.SetButton("AguaMagrin", false);
+    Input.SetButton("MadeiraMagrin", true);
+    Esperar(1);
+    Assert.True(magrin.interacaoMadeira.gameObject.activeSelf);
+    Assert.True(audio.RelogioM.time > 0.9f);
+    Input.SetButton("MadeiraMagrin", false);
     Jaula jaula = Sortear<Jaula>();
     Andar("p1", jaula.transform, 4);
     Input.SetButton("InteracaoGordin", true);
