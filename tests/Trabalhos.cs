@@ -285,9 +285,7 @@ public class Trabalhos : Jogo {
     Input.SetButton("MadeiraMagrin", true);
     Esperar(0.5f);
     Assert.InRange(ControladorMagrin.Singleton.interacaoMadeira.fillAmount, 0.2f, 0.3f);
-    Esperar(1.6f);
-    Input.SetButton("MadeiraMagrin", false);
-    Engine.Frame();
+    Segurar("MadeiraMagrin", 1.6f);
     Assert.False(cerca.wrecked || cerca.caida.activeSelf || cerca.spawnVacas.activeSelf);
     Assert.False(ControladorMagrin.Singleton.madeira || ControladorMagrin.Singleton.madeiraHUD.activeSelf);
   }
