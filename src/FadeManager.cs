@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class FadeManager : MonoBehaviour 
 {
-	private System.Collections.IEnumerable coroutine;
+	private IEnumerable coroutine;
 
 	public static FadeManager Instance { get; set; }        
 

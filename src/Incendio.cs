@@ -25,7 +25,7 @@ public class Incendio : ElementosCenario {
       particulas.SetActive(true);
       AudioSource efeitos = particulas.GetComponent<AudioSource>();
       if (efeitos) {
-        efeitos.GetComponent<AudioSource>().Play();
+        efeitos.Play();
       }
     }
   }

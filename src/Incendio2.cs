@@ -34,7 +34,7 @@ public class Incendio2 : MonoBehaviour {
       queimando = false;
       arvore.SetActive(false);
       arvoreDestruida.SetActive(true);
-      Destroy(particulaInstanciada.gameObject);
+      Destroy(particulaInstanciada);
     }
 
     // Needs Magrin within 5 units, holding the button and carrying water.

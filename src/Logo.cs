@@ -9,7 +9,7 @@ public class Logo : MonoBehaviour {
 	/// Hides this logo and shows proxLogo, so the logo screens form a chain.
 	/// </summary>
 	public void TrocarLogo() {
-		transform.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		proxLogo.gameObject.SetActive(true);
 	}
 

@@ -21,7 +21,7 @@ public class Respawn : MonoBehaviour {
 			// With int arguments the upper bound is exclusive, so every entry can be picked.
 			vacaRandom = Random.Range(0, vaco.Length);
 			evento = false;
-			novoInimigo = Instantiate(vaco[vacaRandom], transform.position, transform.rotation) as GameObject;
+			novoInimigo = Instantiate(vaco[vacaRandom], transform.position, transform.rotation);
 			novoInimigo.GetComponent<Agente>().proximoWp = wpInicial;
 		}
 	}

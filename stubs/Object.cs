@@ -47,7 +47,6 @@ namespace UnityEngine {
       Engine.cena.Add(this);
     }
 
-    public GameObject gameObject => this;
     public bool activeSelf => ativo;
     public bool activeInHierarchy => ativo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
