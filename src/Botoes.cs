@@ -7,13 +7,13 @@ public class Botoes : MonoBehaviour {
   public GameObject botaoXbox, botaoPC;
 
   private void Update() {
-    int a = 0;
+    int manetesConectados = 0;
     for (int i = 0; i < Input.GetJoystickNames().Length; i++) {
       // Unplugged pads can leave an empty name in the list, so only non-empty names count.
-      if (Input.GetJoystickNames()[i].Length > 0) a++;
+      if (Input.GetJoystickNames()[i].Length > 0) manetesConectados++;
     }
 
-    if (a > 0)
+    if (manetesConectados > 0)
       ControladorJogo.Singleton.manete = true;
     else
       ControladorJogo.Singleton.manete = false;
